@@ -32,8 +32,8 @@ public class Hint_Populate_Data : MonoBehaviour
         // The integer overload excludes the upper bound, giving 0 to Length-1.
         display_hintNumber = Random.Range(0, hint_data.Length);
 
-        //if not the same hint
-        if (display_hintNumber != previousHint)
+        //if a new hint, or the only one
+        if (display_hintNumber != previousHint || hint_data.Length == 1)
         {
             GetComponent<Text>().text = "Hint: " + hint_data[display_hintNumber];
             previousHint = display_hintNumber;

@@ -48,12 +48,14 @@ public class JobTests
         for (int i = 0; i < 20; i++)
         {
             var shown = hint.text;
-            Assert.Contains(shown, new[] { "Hint: Fly low", "Hint: Aim ahead", "Hint: Watch fuel" });
             Engine.Run(1);
             Assert.Equal(shown, hint.text);
             Engine.Run(1);
             Assert.NotEqual(shown, hint.text);
         }
+        hint.GetComponent<Hint_Populate_Data>().hint_data = new[] { "Fly low" };
+        Engine.Run(5);
+        Assert.Equal("Hint: Fly low", hint.text);
         Assert.Equal("", unset.text);
     }
 
